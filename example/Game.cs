@@ -31,6 +31,6 @@ public static class Game
     {
         Load();
         Play(15, args.Select(float.Parse).ToArray());
-        System.Console.WriteLine($"hp {Object.FindObjectOfType<PlayerControl>().hp}, time scale {Time.timeScale}");
+        System.Console.WriteLine($"hp {Object.FindObjectOfType<PlayerControl>()?.hp ?? 0}, time scale {Time.timeScale}");
     }
 }

@@ -63,6 +63,6 @@ public class PlayerControl : MonoBehaviour {
         yield return new WaitForSeconds(2);
         // Freezes play; timers scaled by timeScale stop too.
         Time.timeScale = 0;
-        this.gameObject.SetActive(true);
+        this.gameObject.SetActive(false);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, for what src/ and example/ call. Colliders are circles: radius 0.5 unless set, plus an offset.
+// Stand-in for the Unity engine, for what src/ and example/ call. Colliders are offset circles of radius 0.5.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +29,7 @@ public class Object
 {
     public string name;
     public static implicit operator bool(Object o) => o != null && Scene.objects.Contains(o as GameObject ?? ((Component)o).gameObject);
-    public static T FindObjectOfType<T>() where T : Object => Scene.All<T>().FirstOrDefault();
+    public static T FindObjectOfType<T>() => Scene.All<T>().FirstOrDefault();
     public static void Destroy(GameObject obj, float t = 0) => Scene.Run(obj, Later(obj, t));
     static IEnumerator Later(GameObject obj, float t) { if (t > 0) yield return new WaitForSeconds(t); Scene.doomed.Add(obj); }
 
@@ -57,7 +57,7 @@ public class GameObject : Object
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public T[] GetComponents<T>() => components.OfType<T>().ToArray();
     public T GetComponentInChildren<T>() => GetComponent<T>();
-    public void SetActive(bool value) { }
+    public void SetActive(bool value) { if (!value) Scene.objects.Remove(this); }
 }
 
 public class Component : Object
@@ -76,7 +76,7 @@ public class Transform : Component
 
 public class MonoBehaviour : Component { public void StartCoroutine(IEnumerator routine) => Scene.Run(gameObject, routine); }
 public class Rigidbody2D : Component { public Vector2 velocity; }
-public class Collider2D : Component { public float radius = 0.5f; public Vector2 offset; }
+public class Collider2D : Component { public Vector2 offset; }
 public class Animator : Component { public void SetBool(string name, bool value) => Scene.Log($"{gameObject.name} {name} {value}"); }
 public class AudioSource : Component { public string clip; public void Play() => Scene.Log($"{gameObject.name} plays {clip}"); }
 
@@ -107,8 +107,8 @@ public static class Scene
             foreach (var b in colliders)
             {
                 Vector3 pa = a.transform.position + a.offset, pb = b.transform.position + b.offset;
-                float dx = pa.x - pb.x, dy = pa.y - pb.y, r = a.radius + b.radius;
-                if (a != b && dx * dx + dy * dy < r * r && now.Add((a, b)) && !touching.Contains((a, b)))
+                float dx = pa.x - pb.x, dy = pa.y - pb.y;
+                if (a != b && dx * dx + dy * dy < 1 && now.Add((a, b)) && !touching.Contains((a, b)))
                     foreach (var c in a.gameObject.components) Send(c, "OnTriggerEnter2D", b);
             }
         touching = now;

@@ -39,6 +39,6 @@ public class GameTests
         Assert.Contains("9.94s Player Dead True\n9.94s Player plays death cry\n9.94s Arrow is destroyed", $"{log}");
         Assert.Equal(1, Time.timeScale);
         Game.Play(0.1f);
-        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(0, Time.timeScale); Assert.Null(Object.FindObjectOfType<PlayerControl>());
     }
 }
