@@ -6,12 +6,10 @@ public class Arrow : MonoBehaviour
     public float speed;
     void Start () 
         {
-            // The variable names are swapped: playerPos holds the Enemy position and enemyPos the
-            // PlayerControl position.
-            Vector3 playerPos = FindObjectOfType<Enemy>().transform.position;
-            Vector3 enemyPos = FindObjectOfType<PlayerControl>().transform.position;
+            Vector3 enemyPos = FindObjectOfType<Enemy>().transform.position;
+            Vector3 playerPos = FindObjectOfType<PlayerControl>().transform.position;
             float ygap;
-            ygap = playerPos.y - enemyPos.y;
+            ygap = enemyPos.y - playerPos.y;
 
             // Vertical speed equals the height gap, so the arrow reaches that height after one
             // second.
