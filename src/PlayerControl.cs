@@ -54,11 +54,11 @@ public class PlayerControl : MonoBehaviour {
             animator.SetBool(name: "Dead", value: true); // new animation for death
             // Needs a second AudioSource on this object; index 0 is the attack sound.
             gameObject.GetComponents<AudioSource>()[1].Play();
-            StartCoroutine(d());  
+            StartCoroutine(dieAfterAnimation());  
         }
     }
 
-    IEnumerator d() // this function kills the player after the animation has been played
+    IEnumerator dieAfterAnimation() // this function kills the player after the animation has been played
     {
         yield return new WaitForSeconds(2);
         // Freezes play; timers scaled by timeScale stop too.
